@@ -1032,7 +1032,7 @@ namespace BarrierConfigurator
                     // 5 and 6 give channel 2, each joined by a space. For example, "[ch0: 25.1]=1
                     // [ch1: 24.8]=0" gives ("25.1 1", "24.8 0"). SetParametrsInMainWindow later
                     // splits this pair back on the space.
-                    Regex regex = new Regex(@"\[(.+: (.+))\]=(.+) \[(.+: (.+))\]=(.+)", RegexOptions.IgnoreCase);
+                    Regex regex = new Regex(@"\[(.+: (.+))\]=(.+) \[(.+: (.+))\]=(\S+)", RegexOptions.IgnoreCase);
                     Match tempMatch;
 
                     tempMatch = regex.Match(result);
@@ -1260,7 +1260,7 @@ namespace BarrierConfigurator
             XElement mode = new XElement("mode", data.NewMode_Ch1);
             XElement minT = new XElement("minT", data.NewMinTemperature_Ch1);
             XElement maxT = new XElement("maxT", data.NewMaxTemperature_Ch1);
-            XElement coldJunctioTemperature = new XElement("ColdJunctioTemperature", data.UiDoNotUseColdJunctioTemperature_Ch1);
+            XElement coldJunctioTemperature = new XElement("ColdJunctioTemperature", data.CheckBoxDoNotuseColdJunctioTemperature_Ch1);
 
             chanelOne.Add(sensor);
             chanelOne.Add(wire);
@@ -1275,7 +1275,7 @@ namespace BarrierConfigurator
             XElement mode2 = new XElement("mode", data.NewMode_Ch2);
             XElement minT2 = new XElement("minT", data.NewMinTemperature_Ch2);
             XElement maxT2 = new XElement("maxT", data.NewMaxTemperature_Ch2);
-            XElement coldJunctioTemperature2 = new XElement("ColdJunctioTemperature", data.UiDoNotUseColdJunctioTemperature_Ch2);
+            XElement coldJunctioTemperature2 = new XElement("ColdJunctioTemperature", data.CheckBoxDoNotuseColdJunctioTemperature_Ch2);
             chanelTwo.Add(sensor2);
             chanelTwo.Add(wire2);
             chanelTwo.Add(mode2);
@@ -1608,15 +1608,15 @@ namespace BarrierConfigurator
                                 data.NewMaxTemperature_Ch2 = childnode.InnerText;
                             }
 
-                            if (childnode.Name == "ColdJunctioTemperatureCh1" && xnode.Name == "Ch1")
+                            if (childnode.Name == "ColdJunctioTemperature" && xnode.Name == "Ch1")
                             {
                                 // bool.Parse accepts only "True" or "False", in any case. Any
                                 // other text throws.
-                                data.UiDoNotUseColdJunctioTemperature_Ch1 = bool.Parse(childnode.InnerText);
+                                data.CheckBoxDoNotuseColdJunctioTemperature_Ch1 = bool.Parse(childnode.InnerText);
                             }
-                            else if (childnode.Name == "ColdJunctioTemperatureCh2" && xnode.Name == "Ch2")
+                            else if (childnode.Name == "ColdJunctioTemperature" && xnode.Name == "Ch2")
                             {
-                                data.UiDoNotUseColdJunctioTemperature_Ch2 = bool.Parse(childnode.InnerText);
+                                data.CheckBoxDoNotuseColdJunctioTemperature_Ch2 = bool.Parse(childnode.InnerText);
                             }
                             #endregion
                         }
