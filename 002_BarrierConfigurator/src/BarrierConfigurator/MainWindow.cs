@@ -51,8 +51,8 @@ namespace BarrierConfigurator
 
         (string, string) resultForGetValue;
 
-        private List<string> listCommandCh1;
-        private List<string> listCommandCh2;
+        private List<string> listCommandCh1 = new List<string>();
+        private List<string> listCommandCh2 = new List<string>();
 
         private bool doNotUseColdJunctioTemperature_Ch1;
         private bool doNotUseColdJunctioTemperature_Ch2;
@@ -714,8 +714,7 @@ namespace BarrierConfigurator
                 {
                     comPorts.SelectedIndex = i;
                 }
-                else
-                    i++;
+                i++;
             }
         }
         /// <summary>
@@ -869,9 +868,10 @@ namespace BarrierConfigurator
         {
             try
             {
-                // Polling runs back to back with no delay, for as long as the port stays open.
-                // Closing the port is the only thing that ends the loop.
-                while (barierPort.IsPortOpened())
+                // Polling runs back to back with no delay, for as long as the port stays open and
+                // the background thread is not paused. Closing the port or PauseFoneThread(true),
+                // as a write does, ends the loop.
+                while (barierPort.IsPortOpened() && barierPort.opened)
                 {
                     // The command lists are looked up again on each pass, so a sensor change read
                     // back after a write takes effect on the next cycle.
@@ -1005,6 +1005,7 @@ namespace BarrierConfigurator
 
                 // Live polling starts only after the full parameter read has finished, so both
                 // loops never share the port at the same time.
+                barierPort.PauseFoneThread(false);
                 updateData = new Task(() => UpdateMeasuresBarrier());
                 updateData.Start();
             }
@@ -1021,6 +1022,7 @@ namespace BarrierConfigurator
         /// <returns>возвращает опрашиваемый параметр</returns>
         public (string, string) SendCommandToBarrierForGetValue(string command)
         {
+            resultForGetValue = ("", "");
             try
             {
                 string result = barierPort.SetCommand(command);
@@ -1089,8 +1091,8 @@ namespace BarrierConfigurator
                 Console.WriteLine($"SendCommandToBarrierForGetValue == \n{ex}");
             }
 
-            // The tuple is a field, not a local. When the call throws before it is assigned, the
-            // caller gets the previous command's values again.
+            // When the call throws before the tuple is assigned, the caller gets two empty values,
+            // the same as for a reply that matches no pattern.
             return resultForGetValue;
         }
         /// <summary>
@@ -1235,11 +1237,11 @@ namespace BarrierConfigurator
         private void IsDigitPreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             TextBox tb = (TextBox)sender;
-            // Any character other than a digit or '.' is blocked unless the caret is at position 0
+            // Any character other than a digit or '.' is blocked unless it is a '-' at position 0
             // and the box has no '-' yet. This lets a single leading minus through.
             if (Regex.Match(e.Text.ToString(), @"[^0-9.]+").Success)
             {
-                if (tb.SelectionStart != 0 || tb.Text.Contains("-"))
+                if (tb.SelectionStart != 0 || tb.Text.Contains("-") || e.Text != "-")
                 {
                     e.Handled = true;
                 }
@@ -1358,8 +1360,9 @@ namespace BarrierConfigurator
                 }
                 else if (radioOffline.IsChecked == false)
                 {
-                    data.ConnectStatusText = "Подключен";
-                    ConnectStatusChange("Connect");
+                    // Going offline always closed the port, so online starts disconnected.
+                    data.ConnectStatusText = "Отключен";
+                    ConnectStatusChange("Disconnect");
                     offlineMode = false;
                     ClearAllValue();
                     MainWindowIsEnableFalse();
@@ -1689,15 +1692,15 @@ namespace BarrierConfigurator
 
             foreach (XmlNode xnode in xRoot)
             {
-                // A node counts as valid when its name is in the list. The flag is overwritten by
-                // every node and child, so only the last element examined decides the result.
+                // A node counts as valid when its name is in the list. Any node or child not in
+                // its list rejects the file, and a root with no nodes gives false.
                 if (xnode.Name == chane.Find(chanel => chanel == xnode.Name))
                 {
                     t = true;
                 }
                 else
                 {
-                    t = false;
+                    return false;
                 }
                 foreach (XmlNode childnode in xnode.ChildNodes)
                 {
@@ -1705,7 +1708,7 @@ namespace BarrierConfigurator
                     {
                         t = true;
                     }
-                    else { t = false; }
+                    else { return false; }
                 }
             }
             return t;
@@ -1715,6 +1718,11 @@ namespace BarrierConfigurator
         /// </summary>
         private void DoWrite()
         {
+            // The startup read and the polling loop are let finish first, so the write has the
+            // port to itself. The read-back below starts polling again.
+            getParam?.Wait();
+            barierPort.PauseFoneThread(true);
+            updateData?.Wait();
 
             data.UiConnectBtn = false;
             data.UiWriteBtn = false;
