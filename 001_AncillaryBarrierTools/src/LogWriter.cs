@@ -32,17 +32,23 @@ namespace AncillaryBarrierTools
         private StreamWriter w;
         private logLevel _logLevel;
         private static LogWriter singletonPoint;
+        private static readonly object singletonLocker = new object();
         public static LogWriter SingletonPoint
         {
             get
             {
-                if (singletonPoint == null)
+                // The lock keeps two first callers from making two loggers, each with its own
+                // lock on the same file.
+                lock (singletonLocker)
                 {
-                    // Always created at Debug, the highest level, so every message passes the
-                    // filter in LogWrite.
-                    singletonPoint = new LogWriter(logLevel.Debug);           // если включили его - будут писаться логи
+                    if (singletonPoint == null)
+                    {
+                        // Always created at Debug, the highest level, so every message passes the
+                        // filter in LogWrite.
+                        singletonPoint = new LogWriter(logLevel.Debug);           // если включили его - будут писаться логи
+                    }
+                    return singletonPoint;
                 }
-                return singletonPoint;
             }
         }
         private string m_exePath = string.Empty;
