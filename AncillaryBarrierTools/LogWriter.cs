@@ -1,11 +1,5 @@
 using System;
-
-
-
-
-
 using System.IO;
-
 using System.Reflection;
 
 namespace AncillaryBarrierTools

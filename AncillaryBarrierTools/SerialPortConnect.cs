@@ -1,15 +1,7 @@
 using System;
-
-
-
-
-
 using System.IO.Ports;
-
 using System.Threading;
-
 using System.Windows;
-
 using System.Diagnostics;
 
 namespace AncillaryBarrierTools
@@ -152,7 +144,7 @@ namespace AncillaryBarrierTools
         /// Метод вызывается по завершении записи в порт. Остановить выполнение потока,
         /// пока не будет получено сообщение.
         /// </summary>
-        public void PauseFoneThread(Boolean stopRun)
+        public void PauseBackgroundThread(Boolean stopRun)
         {
             if (stopRun == true)
             {

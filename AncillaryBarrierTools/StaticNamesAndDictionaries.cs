@@ -68,11 +68,11 @@ namespace AncillaryBarrierTools
         public readonly string _TERMOPAIR_TYPE_L_COMMAND = "tcoupleL";
         //TERMOPAIR
 
-        public readonly string _CUSTOM_TERMOPAIR_COMMAND = "customRtd";
+        public readonly string _CUSTOM_RTD_COMMAND = "customRtd";
         public readonly string _CUSTOM_EDS_COMMAND = "customMV";
         public readonly string _SENSOR_OFF_COMMAND = "NoSensor";
 
-        public readonly string _CUSTOM_TERMOPAIR = "Произвольное термосопротивление";
+        public readonly string _CUSTOM_RTD = "Произвольное термосопротивление";
         public readonly string _CUSTOM_EDS = "Произвольный источник ЭДС";
         public readonly string _SENSOR_OFF = "Выключен";
 
@@ -130,7 +130,7 @@ namespace AncillaryBarrierTools
             sensorsOfRTD.Add(_CU100M, true);
 
             onlyResistSensors = new Dictionary<string, bool>();
-            onlyResistSensors.Add(_CUSTOM_TERMOPAIR, true);
+            onlyResistSensors.Add(_CUSTOM_RTD, true);
 
             onlyEdsSensors = new Dictionary<string, bool>();
             onlyEdsSensors.Add(_CUSTOM_EDS, true);
@@ -155,9 +155,9 @@ namespace AncillaryBarrierTools
             comboBoxIndex.Add(_TERMOPAIR_TYPE_L, 11);
             // These indexes must match sensorsBoxNames below, so that a name maps to an index and
             // the same index maps back to that name.
-            comboBoxIndex.Add(_CU100, 12); ;
+            comboBoxIndex.Add(_CU100, 12);
             comboBoxIndex.Add(_CU100M, 13);
-            comboBoxIndex.Add(_CUSTOM_TERMOPAIR, 14);
+            comboBoxIndex.Add(_CUSTOM_RTD, 14);
             comboBoxIndex.Add(_CUSTOM_EDS, 15);
             comboBoxIndex.Add(_SENSOR_OFF, 16);
 
@@ -189,7 +189,7 @@ namespace AncillaryBarrierTools
             sensorsBoxNames.Add(11, _TERMOPAIR_TYPE_L);
             sensorsBoxNames.Add(12, _CU100);
             sensorsBoxNames.Add(13, _CU100M);
-            sensorsBoxNames.Add(14, _CUSTOM_TERMOPAIR);
+            sensorsBoxNames.Add(14, _CUSTOM_RTD);
             sensorsBoxNames.Add(15, _CUSTOM_EDS);
             sensorsBoxNames.Add(16, _SENSOR_OFF);
 
@@ -225,7 +225,7 @@ namespace AncillaryBarrierTools
             sensorsCommandsForSet.Add(_PT1000, _PT1000_COMMAND);
             sensorsCommandsForSet.Add(_CU100, _CU100_COMMAND);
             sensorsCommandsForSet.Add(_CU100M, _CU100M_COMMAND);
-            sensorsCommandsForSet.Add(_CUSTOM_TERMOPAIR, _CUSTOM_TERMOPAIR_COMMAND);
+            sensorsCommandsForSet.Add(_CUSTOM_RTD, _CUSTOM_RTD_COMMAND);
             sensorsCommandsForSet.Add(_CUSTOM_EDS, _CUSTOM_EDS_COMMAND);
             sensorsCommandsForSet.Add(_SENSOR_OFF, _SENSOR_OFF_COMMAND);
 
@@ -252,7 +252,7 @@ namespace AncillaryBarrierTools
             sensorsCommandsAndNames.Add(_CU100_COMMAND, _CU100);
             sensorsCommandsAndNames.Add(_CU100M_COMMAND, _CU100M);
             sensorsCommandsAndNames.Add(_CUSTOM_EDS_COMMAND, _CUSTOM_EDS);
-            sensorsCommandsAndNames.Add(_CUSTOM_TERMOPAIR_COMMAND, _CUSTOM_TERMOPAIR);
+            sensorsCommandsAndNames.Add(_CUSTOM_RTD_COMMAND, _CUSTOM_RTD);
             sensorsCommandsAndNames.Add(_SENSOR_OFF_COMMAND, _SENSOR_OFF);
 
             circuitsCommandsAndNames = new Dictionary<string, string>();
@@ -263,7 +263,7 @@ namespace AncillaryBarrierTools
             // Index 0 to 3 of the RTD calibration window, each mapped to a (sensor, wiring) pair:
             // PT100 with 3 or 4 wires, then PT1000 with 3 or 4 wires.
             rtdCommands = new Dictionary<int, KeyValuePair<string, string>>();
-            KeyValuePair<string, string> tmpPair = new  KeyValuePair<string, string>(_PT100_COMMAND, _3WIRE_COMMAND);
+            KeyValuePair<string, string> tmpPair = new KeyValuePair<string, string>(_PT100_COMMAND, _3WIRE_COMMAND);
             rtdCommands.Add(0, tmpPair);
 
             tmpPair = new KeyValuePair<string, string>(_PT100_COMMAND, _4WIRE_COMMAND);
@@ -315,7 +315,7 @@ namespace AncillaryBarrierTools
             // Custom resistance and custom EDS entries use these ranges; their units are not shown
             // in this code.
             tmpRange = new KeyValuePair<float, float>(0, 3000);
-            sensorsRange.Add(_CUSTOM_TERMOPAIR, tmpRange);
+            sensorsRange.Add(_CUSTOM_RTD, tmpRange);
             tmpRange = new KeyValuePair<float, float>(-10, 100);
             sensorsRange.Add(_CUSTOM_EDS, tmpRange);
 
@@ -327,25 +327,25 @@ namespace AncillaryBarrierTools
             // Keyed by the same indexes as rtdCommands: PT100 entries get 100 to 300 and PT1000
             // entries get 1000 to 3000.
             standardRTDRange = new Dictionary<int, KeyValuePair<float, float>>();
-            KeyValuePair<float, float> tmpMyDiapasone = new KeyValuePair<float, float>(100, 300);
-            standardRTDRange.Add(0, tmpMyDiapasone);
-            standardRTDRange.Add(1, tmpMyDiapasone);
+            tmpRange = new KeyValuePair<float, float>(100, 300);
+            standardRTDRange.Add(0, tmpRange);
+            standardRTDRange.Add(1, tmpRange);
 
-            tmpMyDiapasone = new KeyValuePair<float, float>(1000, 3000);
-            standardRTDRange.Add(2, tmpMyDiapasone);
-            standardRTDRange.Add(3, tmpMyDiapasone);
+            tmpRange = new KeyValuePair<float, float>(1000, 3000);
+            standardRTDRange.Add(2, tmpRange);
+            standardRTDRange.Add(3, tmpRange);
 
             // Keyed by the edsCalibrateCommands index. Index 1, the T thermocouple, gets -10 to
-            // 70, written as 60 + 10.
+            // 70.
             standardEDSRange = new Dictionary<int, KeyValuePair<float, float> > ();
-            tmpMyDiapasone = new KeyValuePair<float, float>(-10, 110);
-            standardEDSRange.Add(0, tmpMyDiapasone);
+            tmpRange = new KeyValuePair<float, float>(-10, 110);
+            standardEDSRange.Add(0, tmpRange);
 
-            tmpMyDiapasone = new KeyValuePair<float, float>(-10, 60 + 10);
-            standardEDSRange.Add(1, tmpMyDiapasone);
+            tmpRange = new KeyValuePair<float, float>(-10, 70);
+            standardEDSRange.Add(1, tmpRange);
 
-            tmpMyDiapasone = new KeyValuePair<float, float>(-10, 35);
-            standardEDSRange.Add(2, tmpMyDiapasone);
+            tmpRange = new KeyValuePair<float, float>(-10, 35);
+            standardEDSRange.Add(2, tmpRange);
         }
     }
 }

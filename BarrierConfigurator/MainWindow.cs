@@ -818,7 +818,7 @@ namespace BarrierConfigurator
                 {
                     // The background thread is paused before the port is closed, so that it does
                     // not try to use a port that is being torn down.
-                    barierPort.PauseFoneThread(true);
+                    barierPort.PauseBackgroundThread(true);
                     try
                     {
                         barierPort.ClosePort();
@@ -869,8 +869,8 @@ namespace BarrierConfigurator
             try
             {
                 // Polling runs back to back with no delay, for as long as the port stays open and
-                // the background thread is not paused. Closing the port or PauseFoneThread(true),
-                // as a write does, ends the loop.
+                // the background thread is not paused. Closing the port or
+                // PauseBackgroundThread(true), as a write does, ends the loop.
                 while (barierPort.IsPortOpened() && barierPort.opened)
                 {
                     // The command lists are looked up again on each pass, so a sensor change read
@@ -1005,7 +1005,7 @@ namespace BarrierConfigurator
 
                 // Live polling starts only after the full parameter read has finished, so both
                 // loops never share the port at the same time.
-                barierPort.PauseFoneThread(false);
+                barierPort.PauseBackgroundThread(false);
                 updateData = new Task(() => UpdateMeasuresBarrier());
                 updateData.Start();
             }
@@ -1721,7 +1721,7 @@ namespace BarrierConfigurator
             // The startup read and the polling loop are let finish first, so the write has the
             // port to itself. The read-back below starts polling again.
             getParam?.Wait();
-            barierPort.PauseFoneThread(true);
+            barierPort.PauseBackgroundThread(true);
             updateData?.Wait();
 
             data.UiConnectBtn = false;
