@@ -99,7 +99,7 @@ namespace StaticSensors
         /// This is the progress value. It is stored without any bounds, so a value below or above
         /// the bar's range is passed through unchanged.
         /// </summary>
-        private int iuProgressBar;
+        private int valueProgressBar;
 
         /// <summary>
         /// These flags hold the checked state of the two cold-junction checkboxes. The matching
@@ -109,7 +109,6 @@ namespace StaticSensors
         private bool checkBoxDoNotuseColdJunctioTemperature_Ch2;
 
         #endregion
-
 
         #region Интерфейсные функции     
         /// <summary>
@@ -136,14 +135,6 @@ namespace StaticSensors
             }
         }
         #endregion
-
-
-
-
-
-
-
-
 
         #region Текст в полях
 
@@ -1066,7 +1057,6 @@ namespace StaticSensors
             }
         }
 
-
         public bool UiDoNotUseColdJunctioTemperature_Ch2
         {
             get
@@ -1082,22 +1072,19 @@ namespace StaticSensors
         #endregion
         #endregion
 
-
-
         #region ProgressBar
         /// <summary>
-        /// The public name ValueProgressBar differs from the field iuProgressBar. The notice uses
-        /// the public name, which is what the binding resolves.
+        /// The notice uses the public name ValueProgressBar, which is what the binding resolves.
         /// </summary>
         public int ValueProgressBar
         {
             get
             {
-                return iuProgressBar;
+                return valueProgressBar;
             }
             set
             {
-                iuProgressBar = value;
+                valueProgressBar = value;
                 RaisePropertyChanged("ValueProgressBar");
             }
         }
