@@ -451,7 +451,7 @@ namespace BarrierConfigurator
                     Name = "Термопара типа B",
                     TypeSensor = "thermocouple",
                     Command = "tcoupleB",
-                    MinTemperature = +600,
+                    MinTemperature = 600,
                     MaxTemperature = 1800,
                     ModeSettings = new List<string>
                     {
@@ -473,9 +473,8 @@ namespace BarrierConfigurator
             {
                 "Термопара типа J", new StaticSensorsData.ConfSettings
                 {
-
                     Name = "Термопара типа J",
-                    TypeSensor = @"thermocouple",
+                    TypeSensor = "thermocouple",
                     Command = "tcoupleJ",
                     MinTemperature = -200,
                     MaxTemperature = 1200,
@@ -675,8 +674,8 @@ namespace BarrierConfigurator
                     Name = "Выключен",
                     TypeSensor = "no sensor",
                     Command = "NoSensor",
-                    MinTemperature = 00,
-                    MaxTemperature = 00,
+                    MinTemperature = 0,
+                    MaxTemperature = 0,
                     ModeSettings = new List<string>
                     {
                     },
@@ -1035,9 +1034,7 @@ namespace BarrierConfigurator
                     // [ch1: 24.8]=0" gives ("25.1 1", "24.8 0"). SetParametrsInMainWindow later
                     // splits this pair back on the space.
                     Regex regex = new Regex(@"\[(.+: (.+))\]=(.+) \[(.+: (.+))\]=(\S+)", RegexOptions.IgnoreCase);
-                    Match tempMatch;
-
-                    tempMatch = regex.Match(result);
+                    Match tempMatch = regex.Match(result);
                     resultForGetValue = (tempMatch.Groups[2].Value + " " + tempMatch.Groups[3].Value, tempMatch.Groups[5].Value + " " + tempMatch.Groups[6].Value);
                     // When neither "=flag" part matched, the reply is read in the shorter "[a: v1]
                     // [b: v2]" form and only the bare values are kept. For example, "[ch0: 25.1]
@@ -1057,8 +1054,7 @@ namespace BarrierConfigurator
                     // before the comma. For example, "t[21.5,22.0]" gives ("21.5", "22.0"). The
                     // greedy "(.+)" takes the last '[' in the line as the bracket start.
                     Regex regex = new Regex(@"(.+)\[(.+),(.+)\]", RegexOptions.IgnoreCase);
-                    Match tempMatch;
-                    tempMatch = regex.Match(result);
+                    Match tempMatch = regex.Match(result);
                     resultForGetValue = (tempMatch.Groups[2].Value, tempMatch.Groups[3].Value);
 
                     // If the bracket form gave nothing, the reply is tried again in the
@@ -1136,14 +1132,12 @@ namespace BarrierConfigurator
                         if (conf.WireSettings.ContainsKey(result.Item1))
                         {
                             data.CurrentWire_Ch1 = conf.WireSettings[result.Item1];
-                            conf.WireSettings.TryGetValue(result.Item1, out string temp1);
-                            data.NewWire_Ch1 = temp1;
+                            data.NewWire_Ch1 = conf.WireSettings[result.Item1];
                         }
                         if (conf.WireSettings.ContainsKey(result.Item2))
                         {
                             data.CurrentWire_Ch2 = conf.WireSettings[result.Item2];
-                            conf.WireSettings.TryGetValue(result.Item2, out string temp2);
-                            data.NewWire_Ch2 = temp2;
+                            data.NewWire_Ch2 = conf.WireSettings[result.Item2];
                         }
                     }
 
@@ -1239,7 +1233,7 @@ namespace BarrierConfigurator
             TextBox tb = (TextBox)sender;
             // Any character other than a digit or '.' is blocked unless it is a '-' at position 0
             // and the box has no '-' yet. This lets a single leading minus through.
-            if (Regex.Match(e.Text.ToString(), @"[^0-9.]+").Success)
+            if (Regex.Match(e.Text, @"[^0-9.]+").Success)
             {
                 if (tb.SelectionStart != 0 || tb.Text.Contains("-") || e.Text != "-")
                 {
@@ -1528,7 +1522,7 @@ namespace BarrierConfigurator
         /// </summary>
         private void Open_config_file_Click(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog openfileDialog = new Microsoft.Win32.OpenFileDialog() //открываем
+            OpenFileDialog openfileDialog = new OpenFileDialog() //открываем
             {
                 DefaultExt = ".xml",
                 Filter = @"(.xml)|*.xml"
@@ -1641,7 +1635,7 @@ namespace BarrierConfigurator
         }
         private void CheckingForEmptyFields()
         {
-            bool t = false;
+            bool isErrorShown = false;
             while (barierPort.IsPortOpened())
             {
                 // Control text belongs to the UI thread, so each read is marshalled through
@@ -1671,9 +1665,9 @@ namespace BarrierConfigurator
                     data.UiWriteBtn = false;
                     // The error box is shown once per check, although the loop keeps polling until
                     // every field is filled or the port closes.
-                    if (!t)
+                    if (!isErrorShown)
                     {
-                        t = true;
+                        isErrorShown = true;
                         MessageBox.Show("Файл сохранения содержит ошибки. ");
                     }
                 }
@@ -1686,17 +1680,17 @@ namespace BarrierConfigurator
         /// </summary>
         private bool TestXmlFile(XmlElement xRoot)
         {
-            bool t = false;
-            List<string> chane = new List<string>() { "Ch1", "Ch2" };
+            bool isValid = false;
+            List<string> channels = new List<string>() { "Ch1", "Ch2" };
             List<string> elements = new List<string> { "sensor", "wire", "mode", "minT", "maxT", "ColdJunctioTemperature" };
 
             foreach (XmlNode xnode in xRoot)
             {
                 // A node counts as valid when its name is in the list. Any node or child not in
                 // its list rejects the file, and a root with no nodes gives false.
-                if (xnode.Name == chane.Find(chanel => chanel == xnode.Name))
+                if (xnode.Name == channels.Find(chanel => chanel == xnode.Name))
                 {
-                    t = true;
+                    isValid = true;
                 }
                 else
                 {
@@ -1706,12 +1700,12 @@ namespace BarrierConfigurator
                 {
                     if (childnode.Name == elements.Find(element => element == childnode.Name))
                     {
-                        t = true;
+                        isValid = true;
                     }
                     else { return false; }
                 }
             }
-            return t;
+            return isValid;
         }
         /// <summary>
         /// Метод для записи данных в барьер
@@ -1761,24 +1755,24 @@ namespace BarrierConfigurator
         /// <summary>
         /// Метод для вывода опрашиваемого состояния Serial Port
         /// </summary>
-        /// <param name="var"></param>
-        private void ConnectStatusChange(string var)
+        /// <param name="status"></param>
+        private void ConnectStatusChange(string status)
         {
             // Other methods compare against these caption strings, so they work as state values
             // and not only as display text.
-            if (var == "Connect")
+            if (status == "Connect")
             {
                 data.ConnectStatusText = "Подключен";
                 data.NameConnectBtn = "Отключить";
                 data.ConnectStatusBackground = "GreenYellow";
             }
-            else if (var == "Disconnect")
+            else if (status == "Disconnect")
             {
                 data.ConnectStatusText = "Отключен";
                 data.NameConnectBtn = "Соединить";
                 data.ConnectStatusBackground = "Red";
             }
-            else if (var == "Offline")
+            else if (status == "Offline")
             {
                 data.ConnectStatusText = "Оффлайн";
                 data.NameConnectBtn = "Соединить";
@@ -1800,24 +1794,24 @@ namespace BarrierConfigurator
                         {
                             // The channel index comes first, as in "sensor: 0, pt100_385\r". The
                             // device expects the Command token, not the display name.
-                            barierPort.SetChangedSettings("sensor: 0, " + $"{conf.Command}" + "\r");
+                            barierPort.SetChangedSettings($"sensor: 0, {conf.Command}\r");
                         }
                     }
                     foreach (var conf in ConfigurationBarrierSensors.Values)
                     {
                         if (conf.Name == data.NewTypeSensor_Ch2)
                         {
-                            barierPort.SetChangedSettings("sensor: 1, " + $"{conf.Command}" + "\r");
+                            barierPort.SetChangedSettings($"sensor: 1, {conf.Command}\r");
                         }
                     }
                     break;
                 case "min t:":
-                    barierPort.SetChangedSettings("min t: 0, " + $"{data.NewMinTemperature_Ch1}" + "\r");
-                    barierPort.SetChangedSettings("min t: 1, " + $"{data.NewMinTemperature_Ch2}" + "\r");
+                    barierPort.SetChangedSettings($"min t: 0, {data.NewMinTemperature_Ch1}\r");
+                    barierPort.SetChangedSettings($"min t: 1, {data.NewMinTemperature_Ch2}\r");
                     break;
                 case "max t:":
-                    barierPort.SetChangedSettings("max t: 0, " + $"{data.NewMaxTemperature_Ch1}" + "\r");
-                    barierPort.SetChangedSettings("max t: 1, " + $"{data.NewMaxTemperature_Ch2}" + "\r");
+                    barierPort.SetChangedSettings($"max t: 0, {data.NewMaxTemperature_Ch1}\r");
+                    barierPort.SetChangedSettings($"max t: 1, {data.NewMaxTemperature_Ch2}\r");
                     break;
                 case "circuit:":
                     // An empty wiring choice, as left for "Выключен", is sent as the "2wire"
@@ -1838,7 +1832,7 @@ namespace BarrierConfigurator
                                 if (temp == data.NewWire_Ch1)
                                 {
                                     circuit_command_ch1 = comm;
-                                    barierPort.SetChangedSettings("circuit: 0, " + $"{circuit_command_ch1}" + "\r");
+                                    barierPort.SetChangedSettings($"circuit: 0, {circuit_command_ch1}\r");
                                     break;
                                 }
                             }
@@ -1861,7 +1855,7 @@ namespace BarrierConfigurator
                                 if (temp == data.NewWire_Ch2)
                                 {
                                     circuit_command_ch2 = comm;
-                                    barierPort.SetChangedSettings("circuit: 1, " + $"{circuit_command_ch2}" + "\r");
+                                    barierPort.SetChangedSettings($"circuit: 1, {circuit_command_ch2}\r");
                                     break;
                                 }
                             }
@@ -1877,7 +1871,7 @@ namespace BarrierConfigurator
                     }
                     else
                     {
-                        barierPort.SetChangedSettings("out mode: 0, " + $"{data.NewMode_Ch1}" + "\r");
+                        barierPort.SetChangedSettings($"out mode: 0, {data.NewMode_Ch1}\r");
                     }
                     if (data.NewMode_Ch2 == "")
                     {
@@ -1885,7 +1879,7 @@ namespace BarrierConfigurator
                     }
                     else
                     {
-                        barierPort.SetChangedSettings("out mode: 1, " + $"{data.NewMode_Ch2}" + "\r");
+                        barierPort.SetChangedSettings($"out mode: 1, {data.NewMode_Ch2}\r");
                     }
                     break;
                 case "calibrate:":
@@ -1894,23 +1888,19 @@ namespace BarrierConfigurator
                         // Format: channel, value, flag, "Cj". The flag is 1 when "do not use cold
                         // junction" is checked and 0 when it is not, matching the flag parsed from
                         // "get cjt".
-                        string settings = "calibrate: 0, 0.0, 1, Cj\r";
-                        barierPort.SetChangedSettings(settings);
+                        barierPort.SetChangedSettings("calibrate: 0, 0.0, 1, Cj\r");
                     }
                     else if (!data.CheckBoxDoNotuseColdJunctioTemperature_Ch1)
                     {
-                        string settings = "calibrate: 0, 0.0, 0, Cj\r";
-                        barierPort.SetChangedSettings(settings);
+                        barierPort.SetChangedSettings("calibrate: 0, 0.0, 0, Cj\r");
                     }
                     if (data.CheckBoxDoNotuseColdJunctioTemperature_Ch2)
                     {
-                        string settings = "calibrate: 1, 0.0, 1, Cj\r";
-                        barierPort.SetChangedSettings(settings);
+                        barierPort.SetChangedSettings("calibrate: 1, 0.0, 1, Cj\r");
                     }
                     else if (!data.CheckBoxDoNotuseColdJunctioTemperature_Ch2)
                     {
-                        string settings = "calibrate: 1, 0.0, 0, Cj\r";
-                        barierPort.SetChangedSettings(settings);
+                        barierPort.SetChangedSettings("calibrate: 1, 0.0, 0, Cj\r");
                     }
                     break;
             }
